@@ -1,0 +1,78 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Target that turns to 60, 180 and 360 using FastBeyond360, then starts over.
+/// </summary>
+public class ball14 : MonoBehaviour {
+    private int knife_num;
+    public int max_knife;
+    private bool is_set;
+    private bool is_stop;
+
+    private bool is_roate = true;
+    private float angle = -2.5f;
+    private float speed = 1f;
+    private float time = 1.5f;
+    
+    void Start () {
+        start_roate ();
+    }
+
+    void Update () {
+        if (this.gameObject.GetComponent<ballcontrol> () != null) {
+            is_roate = this.gameObject.GetComponent<ballcontrol> ().get_roate ();
+        }
+
+        // Sends the throw limit to ballcontrol once; a max_knife of 0 means 15.
+        if (!is_set && this.gameObject.GetComponent<ballcontrol> () != null) {
+            if (max_knife != 0) {
+                is_set = true;
+                this.gameObject.GetComponent<ballcontrol> ().set_max_knife (max_knife);
+            }
+            else {
+                is_set = true;
+                this.gameObject.GetComponent<ballcontrol> ().set_max_knife (15);
+            }
+        }
+
+        update_state ();
+        
+        if (is_roate) {
+            transform.DOPlay();
+        }
+        else {
+            transform.DOPause();
+        }
+    }
+
+
+    private void stop () {
+        if (!is_stop) {
+            is_stop = true;
+            transform.DOPause();
+        }
+    }
+
+    private void update_state () {
+
+    }
+
+
+    public void start_roate () {
+        
+        transform.DORotate (new Vector3(0,0, 60), time).OnComplete(s1);
+        
+    }
+
+    public void s1(){
+        // FastBeyond360 lets the tween travel the whole distance to the target, including targets
+        // past 360, instead of taking the shortest arc.
+        transform.DORotate (new Vector3(0,0, 180), time, RotateMode.FastBeyond360).OnComplete(s2);
+    }
+    
+    private void s2(){
+        transform.DORotate (new Vector3(0,0, 360), time, RotateMode.FastBeyond360).OnComplete(start_roate);
+    }
+
+}
