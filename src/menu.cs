@@ -30,7 +30,7 @@ public class menu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		globe.init ();
-		max_score = PlayerPrefs.GetInt ("max_level", 0);
+		max_score = PlayerPrefs.GetInt ("high_level", 0);
 		is_show_rate = PlayerPrefs.GetInt ("is_show_rate", 1);
 		sceneManager = SMGameEnvironment.Instance.SceneManager;
 		// The popup check is delayed 0.2s so it runs after Start has finished setting up the
