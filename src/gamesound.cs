@@ -84,14 +84,14 @@ public class gamesound : MonoBehaviour
 	void Start ()
 	{
 
-		// obj is never assigned in the shown code, so this check cannot catch a second copy unless
-		// set elsewhere.
+		// A copy made by loading the menu again goes away; the first one stays.
 		if (obj != null) {
 			Destroy (gameObject);
 			return;
 		}
 
 		// Kept across scene loads; found by the name "gamesound" from gamemgr.
+		obj = gameObject;
 		DontDestroyOnLoad (gameObject);
 	}
 

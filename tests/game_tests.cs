@@ -119,6 +119,7 @@ public class game_tests
         world.run("click mainmenu_button", "wait 0.5");
         Assert.True(world.printed.IndexOf("scene loading") < world.printed.IndexOf("scene menu"));
         Assert.True(world.shown("menu"));
+        Assert.Equal(1, world.count("gamesound"));
     }
 
     [Fact]
