@@ -38,6 +38,33 @@ public class rules_tests
         Assert.Equal(1, manager.get_level());
     }
 
+    static float off_zero(float angle) { return System.Math.Min(angle, 360 - angle); }
+
+    [Fact]
+    public void a_tween_target_runs_its_steps_back_to_its_start_and_holds_while_stopped()
+    {
+        gamemgr manager = world.start_game();
+        Assert.Equal("ball3", ball_at(manager, 13, seed_drawing(0)));
+        Host.run(2.9f);
+        Assert.Equal(180, world.ball.rotation.eulerAngles.z, 1.5f);
+        Host.run(5.9f);
+        bool back = false;
+        for (int i = 0; i < 30 && !back; i++)
+        {
+            Host.step();
+            back = off_zero(world.ball.rotation.eulerAngles.z) < 0.01f;
+        }
+        Assert.True(back);
+        world.ball.GetComponent<ballcontrol>().stop_roate();
+        Host.run(0.1f);
+        float angle = world.ball.rotation.eulerAngles.z;
+        Host.run(0.5f);
+        Assert.Equal(angle, world.ball.rotation.eulerAngles.z);
+        world.ball.GetComponent<ballcontrol>().restart_roate();
+        Host.run(0.1f);
+        Assert.NotEqual(angle, world.ball.rotation.eulerAngles.z);
+    }
+
     [Fact]
     public void levels_8_to_14_take_five_knives_fewer()
     {
