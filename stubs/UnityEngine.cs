@@ -572,6 +572,7 @@ namespace UnityEngine
             foreach (GameObject go in objects)
                 if (go.activeInHierarchy && !doomed_with(go.transform))
                     boxes.AddRange(go.components.OfType<BoxCollider2D>().Where(c => !c.gone && !doomed.Contains(c) && c.size.x != 0 && c.size.y != 0));
+            List<Vector3[]> shapes = boxes.Select(corners).ToList();
             List<KeyValuePair<BoxCollider2D, BoxCollider2D>> overlapping = new List<KeyValuePair<BoxCollider2D, BoxCollider2D>>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)
@@ -579,7 +580,7 @@ namespace UnityEngine
                     BoxCollider2D a = boxes[i], b = boxes[j];
                     if (a.gameObject == b.gameObject) continue;
                     if (a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null) continue;
-                    if (overlap(corners(a), corners(b))) overlapping.Add(new KeyValuePair<BoxCollider2D, BoxCollider2D>(a, b));
+                    if (overlap(shapes[i], shapes[j])) overlapping.Add(new KeyValuePair<BoxCollider2D, BoxCollider2D>(a, b));
                 }
             List<KeyValuePair<BoxCollider2D, BoxCollider2D>> entered = overlapping.Where(p => !touching.Contains(p)).ToList();
             touching = new HashSet<KeyValuePair<BoxCollider2D, BoxCollider2D>>(overlapping);
