@@ -99,7 +99,44 @@ public class ball17 : MonoBehaviour {
     private void s_8(){
         // The return to 0 covers 180 degrees and is given time*2, which keeps its speed near that
         // of the 20 degree steps.
-        transform.DORotate (new Vector3(0,0, 0), time*2).OnComplete(s9);
+        transform.DORotate (new Vector3(0,0, 0), time*2).OnComplete(up_20);
+    }
+
+    // From 0 the steps go up by 20 degrees again, to 180 and on into s9.
+    private void up_20(){
+        transform.DORotate (new Vector3(0,0, 20), time).OnComplete(up_40);
+    }
+
+    private void up_40(){
+        transform.DORotate (new Vector3(0,0, 40), time).OnComplete(up_60);
+    }
+
+    private void up_60(){
+        transform.DORotate (new Vector3(0,0, 60), time).OnComplete(up_80);
+    }
+
+    private void up_80(){
+        transform.DORotate (new Vector3(0,0, 80), time).OnComplete(up_100);
+    }
+
+    private void up_100(){
+        transform.DORotate (new Vector3(0,0, 100), time).OnComplete(up_120);
+    }
+
+    private void up_120(){
+        transform.DORotate (new Vector3(0,0, 120), time).OnComplete(up_140);
+    }
+
+    private void up_140(){
+        transform.DORotate (new Vector3(0,0, 140), time).OnComplete(up_160);
+    }
+
+    private void up_160(){
+        transform.DORotate (new Vector3(0,0, 160), time).OnComplete(up_180);
+    }
+
+    private void up_180(){
+        transform.DORotate (new Vector3(0,0, 180), time).OnComplete(s9);
     }
 
     private void s9(){

@@ -63,6 +63,13 @@ public class rules_tests
         world.ball.GetComponent<ballcontrol>().restart_roate();
         Host.run(0.1f);
         Assert.NotEqual(angle, world.ball.rotation.eulerAngles.z);
+
+        // Back at 0 after its turn to -180, ball17 steps up by 20 degrees.
+        Assert.Equal("ball17", ball_at(manager, 17, seed_drawing(3)));
+        Host.run(5f);
+        for (int i = 0; i < 60 && off_zero(world.ball.rotation.eulerAngles.z) > 0.01f; i++) Host.step();
+        Host.run(0.5f);
+        Assert.Equal(20, world.ball.rotation.eulerAngles.z, 1f);
     }
 
     [Fact]
