@@ -185,8 +185,8 @@ public class seven_day : MonoBehaviour {
 				gou3.SetActive (true);
 				gou4.SetActive (true);
 				gou5.SetActive (true);
-				// Day 7 is checked through gou6 because no seventh tick field exists.
-				if (is_reward [6] == 1) {
+				// Day 6 was the last claim; no seventh tick field exists.
+				if (is_reward [5] == 1) {
 					gou6.SetActive (true);
 				}
 			}
@@ -314,8 +314,15 @@ public class seven_day : MonoBehaviour {
 		int day = DateTime.Now.Day;
 		PlayerPrefs.SetInt ("month", month);
 		PlayerPrefs.SetInt ("day", day);
-		// Nothing caps current_gift, so after day 7 it becomes 8.
+		// After day 7 the cycle starts again at day 1, with no day claimed.
 		current_gift = current_gift + 1;
+		if (current_gift > 7) {
+			current_gift = 1;
+			for (int i = 0; i < is_reward.Length; i++) {
+				is_reward [i] = 0;
+				PlayerPrefs.SetInt ("rewarded" + i, 0);
+			}
+		}
 		PlayerPrefs.SetInt ("c_gift", current_gift);
 	}
 

@@ -52,6 +52,13 @@ public class menu_tests
         Assert.Equal(150, PlayerPrefs.GetInt("apple"));
         Assert.Equal(1, PlayerPrefs.GetInt("rewarded4"));
         Assert.Equal(6, PlayerPrefs.GetInt("c_gift"));
+
+        // Day 7 ends the cycle: the next claim is day 1 again, with no day claimed.
+        world.start(("month", today.Month % 12 + 1), ("day", today.Day), ("c_gift", 7), ("rewarded1", 1), ("apple", 0));
+        world.run("click reward");
+        Assert.Equal(300, PlayerPrefs.GetInt("apple"));
+        Assert.Equal(1, PlayerPrefs.GetInt("c_gift"));
+        Assert.Equal(0, PlayerPrefs.GetInt("rewarded1"));
     }
 
     [Fact]
