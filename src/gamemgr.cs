@@ -486,6 +486,7 @@ public class gamemgr : MonoBehaviour
 			PlayerPrefs.SetInt ("is_press_check", 1);
 			globe.apple_num += 100;
 			PlayerPrefs.SetInt ("apple", globe.apple_num);
+			set_apple (globe.apple_num);
 			Destroy (OBJ);
 
 			AndroidJavaObject jo = new AndroidJavaObject ("com.unity3d.player.z");

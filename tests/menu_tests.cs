@@ -72,6 +72,14 @@ public class menu_tests
         Host.load("menu");
         world.run("wait 0.5");
         Assert.False(world.shown("dianzhan"));
+
+        // Pressed in the game, the apples that gamemgr counts on from include the 100.
+        gamemgr manager = world.start_game(("apple", 10));
+        manager.pressed(new GameObject("dianzhan"));
+        world.run("wait 0.1");
+        Assert.Equal("110", world.label("apple_label"));
+        manager.add_apple(5);
+        Assert.Equal(115, PlayerPrefs.GetInt("apple"));
     }
 
     [Fact]
