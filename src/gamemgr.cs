@@ -171,7 +171,7 @@ public class gamemgr : MonoBehaviour
 		}
 		
 		Debug.Log ("+++++++++++ball id is " + k);
-		current_ball = (GameObject)SmartPool.Spawn ("ball" + k);
+		current_ball = SmartPool.Spawn ("ball" + k);
 		
 
 		if (current_ball != null) {
@@ -406,7 +406,7 @@ public class gamemgr : MonoBehaviour
 
 		// Each branch bumps dead_time, so the panel type decides the revive offer, not the count
 		// of options shown.
-		relife_panel = (GameObject)SmartPool.Spawn ("relife");
+		relife_panel = SmartPool.Spawn ("relife");
 		if (relife_panel != null) {
 			if (i == 1) {
 				relife_panel.GetComponent<relife> ().show (1);
@@ -435,7 +435,7 @@ public class gamemgr : MonoBehaviour
 		if (fail_panel != null) {
 			return;
 		}
-		fail_panel = (GameObject)SmartPool.Spawn ("fail_ui");
+		fail_panel = SmartPool.Spawn ("fail_ui");
 		if (fail_panel != null) {
 			knife_parent.GetComponent<knife_panel> ().clean_knife ();
 			fail_panel.transform.localScale = new Vector3 (0.0014303202f, 0.0014303202f, 0.0014303202f);
@@ -551,7 +551,7 @@ public class gamemgr : MonoBehaviour
 				return;
 			
 			}
-			obj_shop = (GameObject)SmartPool.Spawn ("shop");
+			obj_shop = SmartPool.Spawn ("shop");
 			if (obj_shop != null) {
 				obj_shop.transform.localScale = new Vector3 (0.0014303202f, 0.0014303202f, 0.0014303202f);
 			}
@@ -670,7 +670,7 @@ public class gamemgr : MonoBehaviour
 				idd = 1;
 			}
 			
-			current_knife = (GameObject)SmartPool.Spawn ("K" + idd);
+			current_knife = SmartPool.Spawn ("K" + idd);
 
 			if (current_knife != null) {
 				CancelInvoke ("create_next");
@@ -768,7 +768,7 @@ public class gamemgr : MonoBehaviour
 	void create_gift_ui ()
 	{
 		GameObject.Find ("gamesound").GetComponent<gamesound> ().play_gift_show ();
-		GameObject go = (GameObject)SmartPool.Spawn ("gift_coming");
+		GameObject go = SmartPool.Spawn ("gift_coming");
 		if (go != null) {
 			go.transform.position = Vector3.zero;
 		}
@@ -820,7 +820,7 @@ public class gamemgr : MonoBehaviour
 
 			
 			
-			kf_gift_obj = (GameObject)SmartPool.Spawn ("KG" + gift_knife_id);
+			kf_gift_obj = SmartPool.Spawn ("KG" + gift_knife_id);
 			if (kf_gift_obj != null) {
 				kf_gift_obj.gameObject.transform.localScale = Vector3.zero;
 
@@ -906,7 +906,7 @@ public class gamemgr : MonoBehaviour
 	void create_ui ()
 	{
 		GameObject.Find ("gamesound").GetComponent<gamesound> ().play_boss ();
-		GameObject go = (GameObject)SmartPool.Spawn ("boss_fight");
+		GameObject go = SmartPool.Spawn ("boss_fight");
 		if (go != null) {
 			go.transform.position = Vector3.zero;
 		}
