@@ -409,19 +409,19 @@ public class gamemgr : MonoBehaviour
 		relife_panel = SmartPool.Spawn ("relife");
 		if (relife_panel != null) {
 			if (i == 1) {
-				relife_panel.GetComponent<relife> ().show (1);
+				relife_panel.GetComponent<relife> ().show (relife.pay_1);
 				dead_time++;
 				knife_parent.GetComponent<knife_panel> ().clean_knife ();
 				relife_panel.transform.localScale = new Vector3 (0.0014303202f, 0.0014303202f, 0.0014303202f);
 				relife_panel.transform.position = Vector3.zero;
 			} else if (i == 4) {
-				relife_panel.GetComponent<relife> ().show (2);
+				relife_panel.GetComponent<relife> ().show (relife.pay_4);
 				dead_time++;
 				knife_parent.GetComponent<knife_panel> ().clean_knife ();
 				relife_panel.transform.localScale = new Vector3 (0.0014303202f, 0.0014303202f, 0.0014303202f);
 				relife_panel.transform.position = Vector3.zero;
 			} else {
-				relife_panel.GetComponent<relife> ().show (3);
+				relife_panel.GetComponent<relife> ().show (relife.pay_ad);
 				dead_time++;
 				knife_parent.GetComponent<knife_panel> ().clean_knife ();
 				relife_panel.transform.localScale = new Vector3 (0.0014303202f, 0.0014303202f, 0.0014303202f);

@@ -46,11 +46,11 @@ public class relife : MonoBehaviour {
 		{
 		    foreach (Transform child in transform)
 		    {
-		        if(child.name.Equals("continue_pay1")&&index==1)
+		        if(child.name.Equals("continue_pay1")&&index==pay_1)
 		        {child.gameObject.SetActive(true);}
-		        if(child.name.Equals("continue_pay4")&&index==2)
+		        if(child.name.Equals("continue_pay4")&&index==pay_4)
 		        {child.gameObject.SetActive(true);}
-		        if(child.name.Equals("continue_free")&&index==3)
+		        if(child.name.Equals("continue_free")&&index==pay_ad)
 		        {child.gameObject.SetActive(true);}
                 if(child.name.Equals("tippanel"))
                 {
