@@ -18,8 +18,7 @@ public class c_level : MonoBehaviour
         GameObject gamemgr = GameObject.Find("gamemgr");
         if (gamemgr != null)
         {
-            var text = string.Empty+gamemgr.GetComponent<gamemgr>().get_level();
-            GetComponent<UILabel>().text = text;
+            GetComponent<UILabel>().text = string.Empty+gamemgr.GetComponent<gamemgr>().get_level();
         }
 
     }

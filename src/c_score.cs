@@ -18,8 +18,7 @@ public class c_score : MonoBehaviour
         GameObject gamemgr = GameObject.Find("gamemgr");
         if (gamemgr != null)
         {
-            var text = string.Empty+gamemgr.GetComponent<gamemgr>().get_score();
-            GetComponent<UILabel>().text = text;
+            GetComponent<UILabel>().text = string.Empty+gamemgr.GetComponent<gamemgr>().get_score();
         }
 
     }

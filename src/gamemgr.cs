@@ -81,8 +81,7 @@ public class gamemgr : MonoBehaviour
 		int init_id = current_level;
 		if (current_level >= 41) {
 
-			int j = current_level - 40;
-			init_id = j;
+			init_id = current_level - 40;
 		}
 		if (current_level >= 81) {
 
@@ -578,17 +577,15 @@ public class gamemgr : MonoBehaviour
 
 	public void revive ()
 	{
-		GameObject obj = panelobj;
-		
-		if (obj != null && obj.transform.parent.GetComponent<overui> () != null) {
+		if (panelobj != null && panelobj.transform.parent.GetComponent<overui> () != null) {
 			
-			obj.transform.parent.GetComponent<overui> ().hide ();
+			panelobj.transform.parent.GetComponent<overui> ().hide ();
 			
 		}
 		
-		if (obj != null && obj.transform.parent.GetComponent<relife> () != null) {
+		if (panelobj != null && panelobj.transform.parent.GetComponent<relife> () != null) {
 			
-			obj.transform.parent.GetComponent<relife> ().hide ();
+			panelobj.transform.parent.GetComponent<relife> ().hide ();
 			
 		}
 		

@@ -15,8 +15,7 @@ public class score_label : MonoBehaviour
 		GameObject gamemgr = GameObject.Find("gamemgr");
 		if (gamemgr != null)
 		{
-			var text = string.Empty+gamemgr.GetComponent<gamemgr>().get_score();
-			GetComponent<UILabel>().text = text;
+			GetComponent<UILabel>().text = string.Empty+gamemgr.GetComponent<gamemgr>().get_score();
 		}
 		
 	}
