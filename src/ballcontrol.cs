@@ -283,7 +283,7 @@ public class ballcontrol : MonoBehaviour
     /// knife may change the child list while it is iterated, leaving some knives behind after one
     /// pass.
     /// </summary>
-    IEnumerator GetEnumerator()
+    IEnumerator free_child_knife()
     {
         yield return null;
 
@@ -333,7 +333,7 @@ public class ballcontrol : MonoBehaviour
     private void free_all_knife()
     {
         // The coroutine starts freeing knives on the next frame, after the panel's knives below.
-        StartCoroutine(GetEnumerator());
+        StartCoroutine(free_child_knife());
 
         if (this.gameObject.transform.parent.GetComponent<ball_panel>() != null)
         {
