@@ -6,9 +6,6 @@ public class gift_btn : MonoBehaviour
     public GameObject obj_act;
     public GameObject obj_hide;
     bool is_active;
-    public gift_btn()
-    {
-    }
 	// Use this for initialization
 	void Start () {
 	    InvokeRepeating("check_ad",0,1);

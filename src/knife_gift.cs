@@ -3,12 +3,6 @@ using UnityEngine;
 
 public class knife_gift : MonoBehaviour {
 
-    public knife_gift()
-    {
-       
-    }
-
-
 	// Use this for initialization
 	void Start () {
 		
